@@ -1,0 +1,10 @@
+namespace Compulsory.Management.Enums
+{
+    public enum ELoginStatus
+    {
+        LoggedIn,
+        NoUser,
+        IncorrectPassword,
+        Error
+    }
+}

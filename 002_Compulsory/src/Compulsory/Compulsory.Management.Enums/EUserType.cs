@@ -1,0 +1,10 @@
+namespace Compulsory.Management.Enums
+{
+    public enum EUserType
+    {
+        Admin,
+        Main,
+        Sub,
+        Undefined
+    }
+}

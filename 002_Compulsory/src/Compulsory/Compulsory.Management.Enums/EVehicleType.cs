@@ -1,0 +1,8 @@
+namespace Compulsory.Management.Enums
+{
+    public enum EVehicleType
+    {
+        Motorcycle = 1,
+        Other
+    }
+}

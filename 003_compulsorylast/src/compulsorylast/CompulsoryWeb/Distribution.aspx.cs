@@ -83,7 +83,7 @@ namespace CompulsoryWeb
                     var ag = cm.GetAgency(SessionUser.AgentId);
 
                     var VehType = (ddlVehicleType.SelectedValue == "1")
-                       ? EVehicleType.PersonalCar : EVehicleType.PublicCar;
+                       ? EVehicleType.Motorcycle : EVehicleType.Other;
 
                     int iStickersCount = ag.GetStickersCount(VehType);
 
@@ -125,7 +125,7 @@ namespace CompulsoryWeb
                     ? ddlVehicleType.SelectedValue : ddlVehicleType.SelectedItem.Value;
 
                 var VehType = (vehtype == "1")
-                   ? EVehicleType.PersonalCar : EVehicleType.PublicCar;
+                   ? EVehicleType.Motorcycle : EVehicleType.Other;
 
                 int PolQty;
                 if (!int.TryParse(txtPolDist.Text.Trim(), out PolQty))

@@ -30,7 +30,7 @@ namespace Compulsory.Management.Business
 			if (user == null) return null;
 			var row = Entities.b_agency_credit.SingleOrDefault(i => i.c_agency.Trim() == user.AgentId);
 			if (row == null) return null;
-			if (user.EUserType == EUserType.Agency || user.EUserType == EUserType.Main)
+			if (user.EUserType == EUserType.Admin || user.EUserType == EUserType.Main)
 				return new AgencyCredit(user.AgentId, row.m_cash ?? 0, row.m_cash_remain ?? 0, row.m_premium ?? 0, row.m_tmpfacility ?? 0);
 			return null;
 		}

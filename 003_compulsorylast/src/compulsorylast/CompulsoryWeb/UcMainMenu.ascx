@@ -1,0 +1,5 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="CompulsoryWeb.UcMainMenuOld" %>
+<ul class="nav">
+    <asp:Literal ID="ltrMenuContainer" runat="server" />
+</ul>
+<asp:LinkButton ID="btnLogout" runat="server" OnClick="btnLogout_Click">ออกจากระบบ</asp:LinkButton>

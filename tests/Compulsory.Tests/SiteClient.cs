@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
-using System.Web;
 
 namespace Compulsory.Tests
 {
@@ -25,7 +24,7 @@ namespace Compulsory.Tests
 
         public string Location
         {
-            get { return Response.Headers.Location == null ? null : HttpUtility.UrlDecode(Response.Headers.Location.ToString()); }
+            get { return Response.Headers.Location == null ? null : Uri.UnescapeDataString(Response.Headers.Location.ToString()); }
         }
 
         /// <summary>The message that WebPageBase.AlertWhenPageLoaded set, if any.</summary>
@@ -33,8 +32,8 @@ namespace Compulsory.Tests
         {
             get
             {
-                var m = Regex.Match(Html, "alertMsg = '(.*?)';");
-                return m.Success ? m.Groups[1].Value : null;
+                var m = Regex.Match(Html, "alertMsg = '(.*?)';", RegexOptions.RightToLeft);
+                return m.Groups[1].Value == "" ? null : m.Groups[1].Value;
             }
         }
 
@@ -48,7 +47,7 @@ namespace Compulsory.Tests
         public string Post(string eventTarget, params string[] fields)
         {
             var form = Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
-                .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => HttpUtility.HtmlDecode(m.Groups[2].Value));
+                .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
             form["__EVENTTARGET"] = eventTarget;
             for (var i = 0; i < fields.Length; i += 2)
                 form[fields[i]] = fields[i + 1];

@@ -5,13 +5,13 @@ using Xunit;
 
 namespace Compulsory.Tests
 {
-    /// <summary>Sign-in, home page, menu and sign-out, over HTTP.</summary>
-    public class SiteTests : Database
+    /// <summary>An agent and a sub-agent of their own in the site's database, for each test.</summary>
+    public abstract class SiteTest : Database
     {
         private static int _count;
         protected readonly string AgentId, UserName, SubName;
 
-        public SiteTests() : base(Environment.GetEnvironmentVariable("SITE_DB"))
+        protected SiteTest() : base(Environment.GetEnvironmentVariable("SITE_DB"))
         {
             var n = System.Threading.Interlocked.Increment(ref _count) + DateTime.Now.ToString("HHmmssfff");
             AgentId = "AG" + n;
@@ -29,7 +29,11 @@ namespace Compulsory.Tests
             client.SignIn(userName);
             return client;
         }
+    }
 
+    /// <summary>Sign-in, home page, menu and sign-out, over HTTP.</summary>
+    public class SiteTests : SiteTest
+    {
         [Fact]
         public void Sign_in_sets_the_cookies_logs_and_lands_on_the_home_page()
         {

@@ -120,6 +120,20 @@ namespace Compulsory.Tests
         }
 
         [Fact]
+        public void Web2013_menu_items_lead_to_their_sub_items_and_user_types()
+        {
+            Exec("insert into MenuItems (Id, PageCode, Title, ParentMenuItemId, Enable) values (1, 'MC13', 'Group', null, 1), (2, 'MC1301', 'Item', 1, 1)");
+            Exec("insert into UserTypes (TypeCode, MenuItemId) values ('A', 1), ('A', 2), ('K', 2)");
+            using (var db = new Compulsory.Web2013Data.Web2013Entities())
+            {
+                var root = db.UserTypes.Where(i => i.TypeCode == "A").Select(i => i.MenuItem).Single(i => i.ParentMenuItemId == null);
+                Assert.Equal("MC1301", root.MenuItems.Single().PageCode);
+                Assert.Equal(new[] { "A", "K" }, root.MenuItems.Single().UserTypes.Select(i => i.TypeCode).OrderBy(i => i));
+                Assert.Equal("MC13", db.MenuItems.Find(2).ParentMenuItem.PageCode);
+            }
+        }
+
+        [Fact]
         public void CheckAlreadyUserName()
         {
             AddLogin("AG01", "agent1", "A");

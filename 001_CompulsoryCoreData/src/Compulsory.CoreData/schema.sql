@@ -265,7 +265,7 @@ create table T_News (
   primary key (F_NewsID)
 );
 
-create table MenuItem (
+create table MenuItems (
   Id integer primary key autoincrement,
   PageCode nvarchar,
   Title nvarchar,
@@ -276,7 +276,7 @@ create table MenuItem (
   Enable bit not null
 );
 
-create table UserType (
+create table UserTypes (
   TypeCode nvarchar not null,
   MenuItemId int not null,
   primary key (TypeCode, MenuItemId)

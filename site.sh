@@ -15,6 +15,7 @@ DB="$SITE_ROOT/App_Data/compulsory.db"
 [ -f "$DB" ] || sqlite3 "$DB" < "$SITE_ROOT/bin/schema.sql"
 NGINX_DIR=$(realpath "$SITE_ROOT/../nginx-$PORT")
 cat > "$NGINX_DIR/nginx.conf" <<CONF
+user $(id -un);
 pid $NGINX_DIR/nginx.pid;
 error_log $NGINX_DIR/error.log;
 events {}

@@ -26,6 +26,12 @@ namespace Compulsory.Tests
         [Fact]
         public void Check_lists_free_stickers_or_says_there_are_not_enough()
         {
+            // the agent's menu, as a real sign-in has: with it, paging posts a view state larger than nginx keeps in memory
+            Exec("insert into T_Menu (F_Menu_ID, F_Menu_Name, F_Menu_Group, F_Menu_Status, F_PageName, F_RecDateTime, F_RecStatus) values " +
+                "('{0}G', 'พ.ร.บ.', null, '13', null, '2026-01-01', '1'), ('{0}1', 'ตัดจ่ายกรมธรรม์', '{0}G', '13', 'Distribution.aspx', '2026-01-01', '1'), " +
+                "('{0}2', 'บันทึกกรมธรรม์ชำรุด', '{0}G', '13', 'SaveDamage.aspx', '2026-01-01', '1'), ('{0}3', 'Confirm กรมธรรม์ชำรุด', '{0}G', '13', 'ConfirmDamage.aspx', '2026-01-01', '1')", AgentId);
+            Exec("insert into T_AuthorizeUser (F_AgentID, F_UserName, F_Menu_ID, F_Auth_Status, F_RecDateTime, F_RecStatus) " +
+                "select '{0}', '{1}', F_Menu_ID, '1', '2026-01-01', '1' from T_Menu where F_Menu_ID like '{0}%'", AgentId, UserName);
             var client = OpenDistribution();
             Check(client, "4");
             Assert.Equal("กรมธรรม์ไม่พอจ่าย", client.Alert);
@@ -36,6 +42,17 @@ namespace Compulsory.Tests
             Assert.Contains("<td>" + AgentId + "-2</td>", client.Html);
             Assert.DoesNotContain(AgentId + "-3", client.Html);
             Assert.Contains("btnSave", client.Html);
+
+            for (var i = 4; i <= 25; i++)
+                AddSticker(AgentId + "-" + i, AgentId, null, "1");
+            Check(client, "25");
+            Assert.Contains("<td>" + AgentId + "-20</td>", client.Html);
+            Assert.DoesNotContain("<td>" + AgentId + "-21</td>", client.Html);
+            client.Post(C + "gvStickers", "__EVENTARGUMENT", "Page$2", C + "ddlSubAgent", SubName, C + "ddlVehicleType", "1", C + "txtPolDist", "25");
+            Assert.Equal(HttpStatusCode.OK, client.Response.StatusCode);
+            Assert.DoesNotContain("<td>" + AgentId + "-20</td>", client.Html);
+            for (var i = 21; i <= 25; i++)
+                Assert.Contains("<td>" + AgentId + "-" + i + "</td>", client.Html);
         }
 
         [Fact]

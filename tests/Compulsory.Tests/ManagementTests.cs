@@ -60,6 +60,7 @@ namespace Compulsory.Tests
             AddSticker("P003", "AG01", null, "1");
             AddSticker("P001", "AG01", null, "1");
             AddSticker("P002", "AG01", null, "1");
+            AddSticker("P000", "AG01", null, "1", "4");
             AddSticker("P004", "AG01", null, "2");
             using (var cm = new CompulsoryManager())
             {
@@ -81,9 +82,26 @@ namespace Compulsory.Tests
 
                 var next = agency.SaveDistribute("sub1", EVehicleType.Motorcycle, 5);
                 Assert.Equal(Convert.ToInt64(saved.DistributeId) + 1, Convert.ToInt64(next.DistributeId));
-                Assert.Equal("P003-P003", next.BeginPolicyNo + "-" + next.EndpolicyNo);
+                Assert.Equal("P003-P003 1", next.BeginPolicyNo + "-" + next.EndpolicyNo + " " + next.PolicyCount);
                 Assert.Null(agency.SaveDistribute("sub1", EVehicleType.Motorcycle, 1));
             }
+        }
+
+        [Fact]
+        public void Hand_outs_saved_at_once_take_their_own_numbers_and_stickers()
+        {
+            const int n = 8;
+            for (var i = 0; i < n; i++)
+                AddSticker("P00" + i, "AG01", null, "1");
+            var ready = new System.Threading.Barrier(n);
+            System.Threading.Tasks.Task.WaitAll(Enumerable.Range(0, n).Select(i => System.Threading.Tasks.Task.Factory.StartNew(() =>
+            {
+                ready.SignalAndWait();
+                using (var cm = new CompulsoryManager())
+                    cm.GetAgency("AG01").SaveDistribute("sub" + i, EVehicleType.Motorcycle, 1);
+            }, System.Threading.Tasks.TaskCreationOptions.LongRunning)).ToArray());
+            Assert.Equal((long)n, Scalar("select count(distinct e_distribute_no) from c_stick_distribute"));
+            Assert.Equal((long)n, Scalar("select count(distinct i_ag_sub || e_distribute_no) from c_stick_web"));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using Compulsory.CoreData;
 using Compulsory.Management.Enums;
@@ -115,11 +116,12 @@ namespace Compulsory.Management.Business
             try
             {
                 using (var cm = new CompulsoryManager())
+                using (var transaction = cm.Entities.Database.BeginTransaction(IsolationLevel.Serializable))
                 {
                     var agency = cm.GetAgency(AgentId);
                     var vehicleType = CompulsoryManager.GetVehicleTypeCodeFromEnum(eVehicleType);
                     var stickres = cm.Entities.c_stick_web
-                        .Where(i => i.i_ag == AgentId && (i.i_ag_sub == null) && i.s_type == vehicleType)
+                        .Where(i => i.i_ag == AgentId && (i.i_ag_sub == null) && i.s_type == vehicleType && i.f_status == "1")
                         .OrderBy(i => i.e_pol_no)
                         .Take(amountPolicy);
                     var stickWebs = stickres as List<c_stick_web> ?? stickres.ToList();
@@ -133,7 +135,7 @@ namespace Compulsory.Management.Business
                         i.i_ag               = agency.AgentId;
                         i.i_ag_sub           = subAgent;
                         i.i_distribute       = agency.AgentId;
-                        i.n_pol_dist         = amountPolicy;
+                        i.n_pol_dist         = stickWebs.Count;
                         i.s_type             = int.Parse(vehicleType);
                         i.d_distribute       = DateTime.Now;
                         foreach (var c in stickWebs.ToList())
@@ -143,6 +145,7 @@ namespace Compulsory.Management.Business
                         }
                         cm.Entities.c_stick_distribute.Add(i);
                         cm.Entities.SaveChanges();
+                        transaction.Commit();
                         return new Distribution(i);
                     }
                     return null;

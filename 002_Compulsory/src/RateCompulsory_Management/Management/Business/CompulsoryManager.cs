@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using Compulsory.Management.Security;
 using Compulsory.CoreData;
@@ -115,19 +116,24 @@ namespace Compulsory.Management.Business
 		{
 			var date = DateTime.Today;
 
-			var stat = GetRunNoStat(date, tableName);
-			if (stat == null)
+			// serializable, unless the caller's transaction holds it: a second request waits until this one has taken its number
+			using (var transaction = Entities.Database.CurrentTransaction == null ? Entities.Database.BeginTransaction(IsolationLevel.Serializable) : null)
 			{
-				var rs = new e_run_no_stat(date, tableName);
-				Entities.e_run_no_stat.Add(rs);
+				var stat = GetRunNoStat(date, tableName);
+				if (stat == null)
+				{
+					var rs = new e_run_no_stat(date, tableName);
+					Entities.e_run_no_stat.Add(rs);
+					Entities.SaveChanges();
+				}
+				stat = GetRunNoStat(date, tableName);
+
+				stat.n_last_no += 1;
 				Entities.SaveChanges();
+				transaction?.Commit();
+
+				return string.Format("{0:0000}{1:00}{2:00000}", stat.s_year, stat.s_month, stat.n_last_no);
 			}
-			stat = GetRunNoStat(date, tableName);
-
-			stat.n_last_no += 1;
-			Entities.SaveChanges();
-
-			return string.Format("{0:0000}{1:00}{2:00000}", stat.s_year, stat.s_month, stat.n_last_no);
 		}
 
 		e_run_no_stat GetRunNoStat(DateTime date, string tableName)

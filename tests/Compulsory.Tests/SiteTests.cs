@@ -72,7 +72,11 @@ namespace Compulsory.Tests
             var client = new SiteClient();
             client.Get("Distribution.aspx");
             Assert.Equal(HttpStatusCode.Redirect, client.Response.StatusCode);
-            Assert.Equal("/Login.aspx?return_url=" + new Uri(SiteClient.Url, "Distribution.aspx"), client.Location);
+            Assert.Equal("/Login.aspx?return_url=/Distribution.aspx", client.Location);
+            Assert.DoesNotContain("PRB_", string.Join(" ", client.Response.Headers.Where(i => i.Key == "Set-Cookie").SelectMany(i => i.Value)));
+            client.SignIn(UserName, "secret", client.Location);
+            Assert.Equal("/Distribution.aspx", client.Location);
+            client = new SiteClient();
 
             client.Cookies.Add(SiteClient.Url, new Cookie("PRB_Web_Login", "_UserID=" + AgentId));
             client.Cookies.Add(SiteClient.Url, new Cookie("PRB_Web_Login_", "_UserKeyID=" + UserName));

@@ -32,7 +32,7 @@ namespace Compulsory.Management.Security
 
             if (SessionUser == null)
             {
-                var returnUrl = Server.UrlEncode(this.Request.Url.ToString());
+                var returnUrl = Server.UrlEncode(this.Request.RawUrl);
                 var loginUrl = string.Format("{0}?{1}={2}", LoginUrl, Constants.CReturnUrlQueryStringName, returnUrl);
                 this.Response.Redirect(loginUrl);
             }

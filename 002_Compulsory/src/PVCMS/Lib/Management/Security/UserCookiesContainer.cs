@@ -33,7 +33,7 @@ namespace Compulsory.Management.Security
                 Username = _ckUserName[Constants.CCookieFieldOfUserName];
                 UserType = _ckUserType[Constants.CCookieFieldOfUserType];
                 SessionId = _ckSessionId[Constants.CCookieFieldOfSessionId];
-                HaveCompletedCookies = true;
+                HaveCompletedCookies = AgentId != null && Username != null && UserType != null && SessionId != null;
 
                 KeepAlive();
             }

@@ -1,5 +1,5 @@
 // Stand-in for SAP Crystal Reports' runtime (CrystalDecisions.*), which is Windows-only.
-// It keeps a report's data source and parameter values and shows them as plain HTML tables;
+// It keeps a report's data source and parameter values, until the report is closed, and shows them as plain HTML tables;
 // it does not read .rpt files.
 using System.Collections.Generic;
 using System.Data;
@@ -33,7 +33,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         public List<IParameterField> ParameterFields { get; } = new List<IParameterField>();
     }
 
-    public class ReportDocument
+    public class ReportDocument : System.IDisposable
     {
         private class ParameterField : IParameterField
         {
@@ -55,6 +55,17 @@ namespace CrystalDecisions.CrystalReports.Engine
         {
             DataDefinition.ParameterFields.RemoveAll(i => i.Name == name);
             DataDefinition.ParameterFields.Add(new ParameterField { Name = name, CurrentValue = value });
+        }
+
+        public void Close()
+        {
+            DataSource = null;
+            DataDefinition.ParameterFields.Clear();
+        }
+
+        public void Dispose()
+        {
+            Close();
         }
     }
 

@@ -11,11 +11,14 @@ namespace CompulsoryWeb
 {
     public partial class DistributionReportViewer : System.Web.UI.Page
     {
+        private Entities db;
+        private ReportDocument report;
+
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
             {
-                Entities db = new Entities();
+                db = new Entities();
                 string distributeNo = HttpContext.Current.Request.QueryString["id"];
 
                 db.Database.Connection.Open();
@@ -31,7 +34,7 @@ namespace CompulsoryWeb
                                sn = s
                            };
 
-                ReportDocument report = new ReportDocument();
+                report = new ReportDocument();
 
                 CompulsoryWeb.DataSets.dsReport ds = new DataSets.dsReport();
 
@@ -48,6 +51,18 @@ namespace CompulsoryWeb
                 CrystalReportViewer1.ReportSource = report;
                 CrystalReportViewer1.DataBind();
             }
+        }
+
+        // the viewer renders the report after Page_Load: the report and the context are released once the page is done
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            if (report != null)
+            {
+                report.Close();
+                report.Dispose();
+            }
+            if (db != null)
+                db.Dispose();
         }
     }
 }

@@ -119,7 +119,7 @@ namespace CompulsoryWeb
             {
                 var ag = cm.GetAgency(SessionUser.AgentId);
                 var SubAg = (ddlSubAgent.SelectedIndex != -1)
-                    ? ddlSubAgent.SelectedValue : ddlSubAgent.SelectedItem.Value;
+                    ? ddlSubAgent.SelectedValue : null;
 
                 string vehtype = (ddlVehicleType.SelectedIndex != -1)
                     ? ddlVehicleType.SelectedValue : ddlVehicleType.SelectedItem.Value;
@@ -133,7 +133,7 @@ namespace CompulsoryWeb
 
                 if (PolQty > 0)
                 {
-                    var Dist = ag.SaveDistribute(SubAg, VehType, PolQty);
+                    var Dist = (SubAg != null) ? ag.SaveDistribute(SubAg, VehType, PolQty) : null;
                     if (Dist != null && Dist.DistributeId != "")
                     {
                         SearchData();

@@ -32,7 +32,7 @@ namespace CompulsoryWeb
 
         protected override void OnLoad(EventArgs e)
         {
-
+            base.OnLoad(e);
         }
 
         protected void AddReportParam(string paramKey, object value)

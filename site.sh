@@ -9,7 +9,7 @@ cd "$(dirname "$0")"
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-$((PORT + 1))}
 SITE_ROOT=$(realpath -m "${SITE_ROOT:-out/site}")
-[ -n "$NO_BUILD" ] || dotnet build 003_compulsorylast/CompulsoryWeb.csproj -nologo -v q
+[ -n "$NO_BUILD" ] || dotnet build CompulsoryWeb/CompulsoryWeb.csproj -nologo -v q
 mkdir -p "$SITE_ROOT/App_Data" "$SITE_ROOT/../nginx-$PORT"
 DB="$SITE_ROOT/App_Data/compulsory.db"
 [ -f "$DB" ] || sqlite3 "$DB" < "$SITE_ROOT/bin/schema.sql"

@@ -9,7 +9,7 @@ namespace Compulsory.Management.Security
         {
             get
             {
-                string queryValue = this.Request.QueryString["return_url"];
+                string queryValue = this.Request.QueryString[Constants.CReturnUrlQueryStringName];
                 if (string.IsNullOrWhiteSpace(queryValue))
                 {
                     return string.Empty;
@@ -59,7 +59,7 @@ namespace Compulsory.Management.Security
                 if (user != null)
                 {
                     user.KeepAlive = sessionTimeout == 0;
-                    this.Session["LoginSession"] = user;
+                    this.Session[Constants.CLoginSessionName] = user;
                     if (!user.KeepAlive)
                     {
                         this.Session.Timeout = sessionTimeout;

@@ -87,10 +87,10 @@ namespace Compulsory.Management.Security
             if (_ckUserType != null) _ckUserType.Expires = DateTime.Now.AddDays(-1);
             if (_ckSessionId != null) _ckSessionId.Expires = DateTime.Now.AddDays(-1);
 
-            _page.Response.Cookies.Remove("_UserID");
-            _page.Response.Cookies.Remove("_UserKeyID");
-            _page.Response.Cookies.Remove("_UserType");
-            _page.Response.Cookies.Remove("_FirstSessionID");
+            _page.Response.Cookies.Remove(Constants.CCookieFieldOfAgentId);
+            _page.Response.Cookies.Remove(Constants.CCookieFieldOfUserName);
+            _page.Response.Cookies.Remove(Constants.CCookieFieldOfUserType);
+            _page.Response.Cookies.Remove(Constants.CCookieFieldOfSessionId);
         }
         #endregion
     }

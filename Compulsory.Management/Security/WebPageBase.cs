@@ -16,11 +16,10 @@ namespace Compulsory.Management.Security
             var url = Request.Url;
             var scheme = url.Scheme;
             var host = url.DnsSafeHost;
-            var defaultPort = url.IsDefaultPort ? string.Empty : $":{url.Port}";
-            var path = otherSystemPath;
+            var port = url.IsDefaultPort ? string.Empty : $":{url.Port}";
             var queryString = url.Query;
 
-            return string.Format("{0}://{1}{2}/{3}/{4}{5}", scheme, host, defaultPort, path, pageFileName, queryString);
+            return string.Format("{0}://{1}{2}/{3}/{4}{5}", scheme, host, port, otherSystemPath, pageFileName, queryString);
         }
     }
 }

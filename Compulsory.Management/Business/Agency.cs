@@ -120,11 +120,11 @@ namespace Compulsory.Management.Business
                 {
                     var agency = cm.GetAgency(AgentId);
                     var vehicleType = CompulsoryManager.GetVehicleTypeCodeFromEnum(eVehicleType);
-                    var stickres = cm.Entities.c_stick_web
+                    var stickWebs = cm.Entities.c_stick_web
                         .Where(i => i.i_ag == AgentId && (i.i_ag_sub == null) && i.s_type == vehicleType && i.f_status == "1")
                         .OrderBy(i => i.e_pol_no)
-                        .Take(amountPolicy);
-                    var stickWebs = stickres as List<c_stick_web> ?? stickres.ToList();
+                        .Take(amountPolicy)
+                        .ToList();
                     if (stickWebs.Any())
                     {
                         var i = cm.Entities.c_stick_distribute.Create();
@@ -138,7 +138,7 @@ namespace Compulsory.Management.Business
                         i.n_pol_dist         = stickWebs.Count;
                         i.s_type             = int.Parse(vehicleType);
                         i.d_distribute       = DateTime.Now;
-                        foreach (var c in stickWebs.ToList())
+                        foreach (var c in stickWebs)
                         {
                             c.i_ag_sub = subAgent;
                             c.e_distribute_no = newDistributionNo;

@@ -86,7 +86,7 @@ namespace Compulsory.Management.Business
             this.DistributorUserName = cStickDistribute.i_distribute.Trim();
             this.DistributedDate = cStickDistribute.d_distribute.GetValueOrDefault();
             this.PolicyCount = cStickDistribute.n_pol_dist.GetValueOrDefault();
-            this.VehicleType = Convert.ToString(cStickDistribute.s_type.HasValue ? cStickDistribute.s_type.GetValueOrDefault() : 2);
+            this.VehicleType = Convert.ToString(cStickDistribute.s_type ?? (int)EVehicleType.Other);
         }
     }
 }

@@ -178,8 +178,7 @@ namespace CompulsoryWeb
             using (var cm = new CompulsoryManager())
             {
                 var agent = cm.GetAgency(SessionUser.AgentId);
-                var distributeNo = "";
-                distributeNo = txtDistNo.Text.Trim();
+                var distributeNo = txtDistNo.Text.Trim();
                 bool hasData = cm.Entities.c_stick_distribute.Any(i => i.e_distribute_no == distributeNo
                    && i.i_ag == agent.AgentId);
                 if (hasData)

@@ -12,11 +12,6 @@ namespace Compulsory.Management.Business
 {
 	public class CompulsoryManager : CompulsoryManagerBase
 	{
-		internal virtual Entities Entities
-		{
-			get { return base.Entities; }
-		}
-
 		public Agency GetAgency(string agentId)
 		{
 			return new Agency(this, agentId);
@@ -57,10 +52,10 @@ namespace Compulsory.Management.Business
 						row.i_confirm = null;
 						row.f_confirm = null;
 						row.d_confirm = null;
-						var r1 = Entities.c_stick_web.First(i => i.e_pol_no == policyNo);
-						var r2 = Entities.c_pol_web.First(i => i.e_pol_no == policyNo);
-						r1.f_status = "4";
-						r2.f_status = 4;
+						var sticker = Entities.c_stick_web.First(i => i.e_pol_no == policyNo);
+						var policy = Entities.c_pol_web.First(i => i.e_pol_no == policyNo);
+						sticker.f_status = "4";
+						policy.f_status = 4;
 						Entities.c_stick_damage.Add(row);
 						Entities.SaveChanges();
 
@@ -81,19 +76,19 @@ namespace Compulsory.Management.Business
 				var row = Entities.c_stick_damage.FirstOrDefault(i => i.e_pol_no == policyNo && i.f_confirm == null);
 				if (row != null)
 				{
-					var row2 = Entities.c_pol_web.Single(i => i.e_pol_no == policyNo);
-					var row3 = Entities.b_agency_credit.Single(i => i.c_agency == user.AgentId);
+					var policy = Entities.c_pol_web.Single(i => i.e_pol_no == policyNo);
+					var credit = Entities.b_agency_credit.Single(i => i.c_agency == user.AgentId);
 					decimal duty = 0.1M;
-					switch (row2.s_type)
+					switch (policy.s_type)
 					{
 						case "2":
-							duty = (row2.m_pm * 0.88M) + row2.m_duty + row2.m_tax;
+							duty = (policy.m_pm * 0.88M) + policy.m_duty + policy.m_tax;
 							break;
 						default:
-							duty = (row2.m_pm - 15) + row2.m_duty + row2.m_tax;
+							duty = (policy.m_pm - 15) + policy.m_duty + policy.m_tax;
 							break;
 					}
-					row3.m_cash_remain += duty;
+					credit.m_cash_remain += duty;
 
 					row.i_confirm = user.UserName;
 					row.f_confirm = "Y";
